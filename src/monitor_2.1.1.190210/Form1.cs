@@ -624,7 +624,7 @@ public class Form1 : Form
 		busload_percentage = 0.0;
 		Busload_Progressbar.Value = 0;
 		RootDir = FileSystem.CurDir();
-		string path = FileSystem.CurDir() + "\\MathsFormula.dll";
+		string path = Path.Combine(FileSystem.CurDir(), "MathsFormula.dll");
 		string text;
 		if (!File.Exists(path))
 		{
