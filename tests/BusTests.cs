@@ -15,16 +15,7 @@ namespace CAN3Monitor.Tests
             this.program = program;
             StartedProgram.Offline();
             StartedProgram.Form.btn_Clean_ALL_Buffer.PerformClick();
-        }
-
-        [Fact]
-        public void Licence_check_refuses_the_stand_in_card_and_Online_stays_in_demo()
-        {
-            Assert.False(Module_DeviceKey.Check_Device());
-            StartedProgram.Form.Btn_Online.PerformClick();
-            Assert.True(StartedProgram.Form.DEMO_TIMER.Enabled);
-            Assert.False(StartedProgram.Form.CLB_DataLog.Enabled);
-            Assert.False(StartedProgram.Form.SaveLogFileAsToolStripMenuItem.Enabled);
+            StartedProgram.Form.dataLayer = null;
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -22,9 +23,7 @@ namespace CAN3Monitor.Tests
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MathsFormula.dll"), Path.Combine(Folder, "MathsFormula.dll"));
             Directory.SetCurrentDirectory(Folder);
             Environment.SetEnvironmentVariable("CANLIB_STANDIN_BUS", Path.Combine(Folder, "bus.txt"));
-            WhenShown<DeviceConfig>(d => { DeviceConfigShown = true; d.OK_Button.PerformClick(); });
-            Program.frm.Show();
-            Pump(200);
+            DeviceConfigShown = Dialogs(() => Program.frm.Show()).Contains("Device Configuration");
         }
 
         public bool DeviceConfigShown;
@@ -44,18 +43,37 @@ namespace CAN3Monitor.Tests
             return until == null || until();
         }
 
-        // Acts on the next form of type T that opens (a modal dialog), from inside its message loop.
-        public static void WhenShown<T>(Action<T> act) where T : Form
+        // Runs `during`, answering each dialog that opens meanwhile: `answer` gets it, then it is
+        // closed if still open. Returns the titles of the dialogs, in order.
+        public static List<string> Dialogs(Action during, Action<Form> answer = null)
         {
+            var seen = new List<Form>();
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
+                // the innermost dialog only: one that opens another from its Load is still loading
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !(f is Form1));
+                if (form == null || seen.Contains(form)) return;
+                seen.Add(form);
+                answer?.Invoke(form);
+                if (form.Visible) form.Close();
             };
             timer.Start();
+            try { during(); Pump(100); }
+            finally { timer.Dispose(); }
+            return seen.ConvertAll(f => f.Text);
+        }
+
+        // Answers a file dialog (Mono's) with a path, or a message box with one of its buttons.
+        public static void Choose(Form dialog, string pathOrButton)
+        {
+            var controls = new List<Control>();
+            for (int i = -1; i < controls.Count; i++)
+                controls.AddRange((i < 0 ? dialog : controls[i]).Controls.Cast<Control>());
+            Label label = controls.OfType<Label>().FirstOrDefault(l => l.Text == "File name:");
+            ComboBox name = label == null ? null : controls.OfType<ComboBox>().OrderBy(c => System.Math.Abs(c.Top - label.Top)).First();
+            if (name != null) name.Text = pathOrButton;
+            controls.OfType<Button>().FirstOrDefault(b => name != null ? b.Text.Contains("Open") || b.Text.Contains("Save") : b.Text.Replace("&", "") == pathOrButton)?.PerformClick();
         }
 
         // A parameter file in the encoded "WT" ASCII form that Data_Process_Layer reads: each byte

@@ -112,13 +112,13 @@ namespace CAN3_Monitor
 								fileFullPath = Program.frm.OpenFileDialog1.FileName;
 								for (int i = Strings.Len(fileFullPath); i >= 1; i += -1)
 								{
-									if (string.Equals(Strings.Mid(fileFullPath, i, 1), @"\", StringComparison.Ordinal))
+									if (string.Equals(Strings.Mid(fileFullPath, i, 1), System.IO.Path.DirectorySeparatorChar.ToString(), StringComparison.Ordinal))
 									{
 										fileName = Strings.Mid(fileFullPath, i + 1, Strings.Len(fileFullPath) - i);
 										break;
 									}
 								}
-                                FileSystem.FileCopy(fileFullPath, Program.frm.fileDeviceDataDir + @"\" + fileName);
+                                FileSystem.FileCopy(fileFullPath, System.IO.Path.Combine(Program.frm.fileDeviceDataDir, fileName));
 
 								//restart the application
 								Application.Restart();
@@ -162,7 +162,7 @@ namespace CAN3_Monitor
             sternString = eanNumHex + "-" + serialNum;
             string fileNameGetFolder;
             //'******** read file from folder and check every file names' have the constructed filename or not
-            fileNameGetFolder = FileSystem.Dir(Program.frm.fileDeviceDataDir + @"\*.txt", FileAttribute.Normal);
+            fileNameGetFolder = FileSystem.Dir(System.IO.Path.Combine(Program.frm.fileDeviceDataDir, "*.txt"), FileAttribute.Normal);
 
             while (!string.IsNullOrEmpty(fileNameGetFolder))
             {
@@ -172,7 +172,7 @@ namespace CAN3_Monitor
                     int inStrNum;
                     string strlineinput_EAN_SerialNum;
                     string rawgetstring;
-                    FileSystem.FileOpen(2, Program.frm.fileDeviceDataDir + @"\" + fileNameGetFolder, OpenMode.Input, OpenAccess.Read, OpenShare.Default, -1);
+                    FileSystem.FileOpen(2, System.IO.Path.Combine(Program.frm.fileDeviceDataDir, fileNameGetFolder), OpenMode.Input, OpenAccess.Read, OpenShare.Default, -1);
                     strlineinput_EAN_SerialNum = FileSystem.LineInput(2);
                     FileSystem.FileClose(2);
                     inStrNum = Strings.InStr(1, strlineinput_EAN_SerialNum, serialNum, CompareMethod.Text);

@@ -637,18 +637,18 @@ public class Form1 : Form
 		CAN3Mon_GetWTWorkFolder();
 		try
 		{
-			fileDeviceDataDir = CAN3WorkFolder + "\\Kvaser Device Data\\Access Key";
-			CAN3DatFileName = CAN3WorkFolder + "\\CAN3\\CAN3 Sim-Mon Device Setting.dat";
+			fileDeviceDataDir = Path.Combine(CAN3WorkFolder, "Kvaser Device Data", "Access Key");
+			CAN3DatFileName = Path.Combine(CAN3WorkFolder, "CAN3", "CAN3 Sim-Mon Device Setting.dat");
 			if (FileSystem.Dir(fileDeviceDataDir, FileAttribute.Directory).ToString() == "")
 			{
 				FileSystem.MkDir(fileDeviceDataDir);
 			}
-			path = CAN3WorkFolder + "\\CAN3";
+			path = Path.Combine(CAN3WorkFolder, "CAN3");
 			if (FileSystem.Dir(path, FileAttribute.Directory).ToString() == "")
 			{
 				FileSystem.MkDir(path);
 			}
-			CAN3MonIniFileName = CAN3WorkFolder + "\\CAN3\\LastMonIniFolder.txt";
+			CAN3MonIniFileName = Path.Combine(CAN3WorkFolder, "CAN3", "LastMonIniFolder.txt");
 			string text2 = "C:\\OBRETIX\\LastMonIniFolder.txt";
 			if (!File.Exists(CAN3MonIniFileName) && File.Exists(text2))
 			{
@@ -664,7 +664,7 @@ public class Form1 : Form
 			{
 				fileOpenDirectory = "C:\\";
 			}
-			CAN3MonReplayFileName = CAN3WorkFolder + "\\CAN3\\LastMonReplayFolder.txt";
+			CAN3MonReplayFileName = Path.Combine(CAN3WorkFolder, "CAN3", "LastMonReplayFolder.txt");
 			text2 = "C:\\OBRETIX\\LastMonReplayFolder.txt";
 			if (!File.Exists(CAN3MonReplayFileName) && File.Exists(text2))
 			{
@@ -935,8 +935,9 @@ public class Form1 : Form
 				Fs.Position = Fs.Length - Strings.Len("End Triggerblock\r\n");
 			}
 		}
-		SwFromFileStreamDefaultEnc = new StreamWriter(Fs, Encoding.Default);
+		SwFromFileStreamDefaultEnc = new StreamWriter(Fs, Encoding.Default.GetPreamble().Length == 0 ? Encoding.Default : new UTF8Encoding(false));
 		SwFromFileStreamDefaultEnc.AutoFlush = true;
+		SwFromFileStreamDefaultEnc.NewLine = "\r\n";
 		if (Fs.Length == 0L)
 		{
 			if (CAN3MonRecordFileInLog)
@@ -1041,8 +1042,9 @@ public class Form1 : Form
 				Fs.Position = Fs.Length - Strings.Len("End Triggerblock\r\n");
 			}
 		}
-		SwFromFileStreamDefaultEnc = new StreamWriter(Fs, Encoding.Default);
+		SwFromFileStreamDefaultEnc = new StreamWriter(Fs, Encoding.Default.GetPreamble().Length == 0 ? Encoding.Default : new UTF8Encoding(false));
 		SwFromFileStreamDefaultEnc.AutoFlush = true;
+		SwFromFileStreamDefaultEnc.NewLine = "\r\n";
 		if (Fs.Length == 0L)
 		{
 			if (CAN3MonRecordFileInLog)
@@ -1272,7 +1274,7 @@ public class Form1 : Form
 		{
 			return;
 		}
-		fileOpenDirectory = openFileDialog.FileName.Substring(0, openFileDialog.FileName.LastIndexOf("\\"));
+		fileOpenDirectory = Path.GetDirectoryName(openFileDialog.FileName);
 		FileStream fileStream = new FileStream(CAN3MonIniFileName, FileMode.Create);
 		StreamWriter streamWriter = new StreamWriter(fileStream);
 		streamWriter.Write(fileOpenDirectory);
@@ -1370,9 +1372,9 @@ public class Form1 : Form
 		}
 		FileStream fileStream = File.Create(saveFileDialog.FileName);
 		fileStream.Close();
-		string[] array = saveFileDialog.FileName.Split('\\');
+		string[] array = saveFileDialog.FileName.Split(Path.DirectorySeparatorChar);
 		TSSL_Log_File.Text = "File Name: " + array[array.Length - 1];
-		fileReplayDirectory = saveFileDialog.FileName.Substring(0, saveFileDialog.FileName.LastIndexOf("\\"));
+		fileReplayDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
 		Datalog_Filename = saveFileDialog.FileName;
 		FileStream fileStream2 = new FileStream(CAN3MonReplayFileName, FileMode.Create);
 		StreamWriter streamWriter = new StreamWriter(fileStream2);
@@ -1394,9 +1396,9 @@ public class Form1 : Form
 		}
 		FileStream fileStream = File.Create(saveFileDialog.FileName);
 		fileStream.Close();
-		string[] array = saveFileDialog.FileName.Split('\\');
+		string[] array = saveFileDialog.FileName.Split(Path.DirectorySeparatorChar);
 		TSSL_Log_File.Text = "File Name: " + array[array.Length - 1];
-		fileReplayDirectory = saveFileDialog.FileName.Substring(0, saveFileDialog.FileName.LastIndexOf("\\"));
+		fileReplayDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
 		Datalog_Filename = saveFileDialog.FileName;
 		FileStream fileStream2 = new FileStream(CAN3MonReplayFileName, FileMode.Create);
 		StreamWriter streamWriter = new StreamWriter(fileStream2);

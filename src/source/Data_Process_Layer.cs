@@ -724,7 +724,7 @@ namespace CAN3_Monitor
 		
 		#region * 4 Property
 		string FileName;
-		public string Project_Title;
+		public string Project_Title = "";
 		public ArrayList CAN_Database;
 		public int[] AC_List_Index, RC_List_Index;
 		public bool[] AC_Boolean;
