@@ -102,15 +102,20 @@ namespace CAN3Monitor.Tests
         public void Save_Setting_and_the_last_folders_are_read_back_at_the_next_start()
         {
             Menu(form.LoadDataFileToolStripMenuItem, program.WriteIni("folder.ini", StartedProgram.Header));
+            object[] locked = null;
             var titles = StartedProgram.Dialogs(() => form.HardwareSettingToolStripMenuItem.PerformClick(), d =>
             {
                 var config = (DeviceConfig)d;
+                // demo mode: the bit timing is forced to 500K / 62.5% / SJW 1 and locked
+                locked = new object[] { config.CB_Baudrate.Text, config.CB_SamplingPoint.Text, config.CB_SJW.Text,
+                    config.CB_Baudrate.Enabled || config.CB_SamplingPoint.Enabled || config.CB_SJW.Enabled };
                 config.CB_Baudrate.SelectedIndex = 5;        // a licensed user's choice
                 config.CB_SamplingPoint.SelectedIndex = 4;
                 config.CB_SJW.SelectedIndex = 1;
                 config.btn_Save.PerformClick();
             });
             Assert.Equal(new[] { "Device Configuration" }, titles);
+            Assert.Equal(new object[] { "500K", "62.5%", "1", false }, locked);
             Assert.Equal(new object[] { -3, 5, 2, 2, "Baudrate: 250K", "S/P: 75%", "SJW: 2" },
                 new object[] { form.baudrate, form.tseg1, form.tseg2, form.sjw, form.TSSL_Baudrate.Text, form.TSSL_Sample.Text, form.TSSL_SJW.Text });
             Assert.Equal("DeviceBaudrateIdx: 5\r\nDeviceSamplingPointIdx: 4\r\nDeviceSJWIdx: 1\r\n", File.ReadAllText(form.CAN3DatFileName));

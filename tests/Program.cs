@@ -13,7 +13,7 @@ namespace CAN3Monitor.Tests
 {
     // The program as a user starts it: Program.frm shown from a fresh work folder, with the
     // Device Configuration dialog that Form1_Load opens closed by OK.
-    public class StartedProgram
+    public class StartedProgram : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "can3-" + Guid.NewGuid().ToString("N"));
 
@@ -24,9 +24,18 @@ namespace CAN3Monitor.Tests
             Directory.SetCurrentDirectory(Folder);
             Environment.SetEnvironmentVariable("CANLIB_STANDIN_BUS", Path.Combine(Folder, "bus.txt"));
             DeviceConfigShown = Dialogs(() => Program.frm.Show()).Contains("Device Configuration");
+            // the file dialogs start here, not in "C:\" (missing on Linux, where Mono falls back
+            // on folders that may be gone too)
+            Program.frm.fileOpenDirectory = Program.frm.fileReplayDirectory = Folder;
         }
 
         public bool DeviceConfigShown;
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            Directory.Delete(Folder, true);
+        }
 
         public static Form1 Form => Program.frm;
 
@@ -76,15 +85,17 @@ namespace CAN3Monitor.Tests
             controls.OfType<Button>().FirstOrDefault(b => name != null ? b.Text.Contains("Open") || b.Text.Contains("Save") : b.Text.Replace("&", "") == pathOrButton)?.PerformClick();
         }
 
-        // A parameter file in the encoded "WT" ASCII form that Data_Process_Layer reads: each byte
-        // XOR 123 and 255 in turn, a line ending as an encoded 0.
-        public string WriteIni(string name, params string[] lines)
+        // A parameter file in the encoded form that Data_Process_Layer reads: each byte XOR 123
+        // and 255 in turn, a line ending as an encoded 0; ASCII, or UTF-16 (two bytes a character).
+        public string WriteIni(string name, params string[] lines) => WriteIni(name, false, lines);
+
+        public string WriteIni(string name, bool unicode, params string[] lines)
         {
-            var bytes = new System.Collections.Generic.List<byte>();
-            foreach (char c in string.Join("\0", lines) + "\0")
-                bytes.Add((byte)(c ^ (bytes.Count % 2 == 0 ? 123 : 255)));
+            byte[] plain = (unicode ? System.Text.Encoding.Unicode : System.Text.Encoding.ASCII).GetBytes(string.Join("\0", lines) + "\0");
+            for (int i = 0; i < plain.Length; i++)
+                plain[i] ^= (byte)(i % 2 == 0 ? 123 : 255);
             string path = Path.Combine(Folder, name);
-            File.WriteAllBytes(path, bytes.ToArray());
+            File.WriteAllBytes(path, plain);
             return path;
         }
 
