@@ -172,8 +172,7 @@ namespace Microsoft.VisualBasic
             return line;
         }
 
-        public static bool EOF(int FileNumber) =>
-            Readers.TryGetValue(FileNumber, out StreamReader r) ? r.EndOfStream : Files[FileNumber].Position >= Files[FileNumber].Length;
+        public static bool EOF(int FileNumber) => Files[FileNumber].Position >= Files[FileNumber].Length;
 
         public static void FileClose(params int[] FileNumbers)
         {
