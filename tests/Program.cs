@@ -11,8 +11,8 @@ using Xunit;
 
 namespace CAN3Monitor.Tests
 {
-    // The program as a user starts it: Program.frm shown from a fresh work folder, with the
-    // Device Configuration dialog that Form1_Load opens closed by OK.
+    // The program as a user starts it: Program.frm shown from a fresh work folder, the Device
+    // Configuration dialog that Form1_Load opens answered and closed.
     public class StartedProgram : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "can3-" + Guid.NewGuid().ToString("N"));
