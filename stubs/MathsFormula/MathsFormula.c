@@ -75,27 +75,21 @@ static void power(char *out)
     }
 }
 
-static void term(char *out)
+/* a left-to-right chain of operands joined by any of ops */
+static void chain(char *out, const char *ops, void (*operand)(char *))
 {
-    power(out);
-    for (skip(); !failed && (*pos == '*' || *pos == '/'); skip()) {
+    operand(out);
+    for (skip(); !failed && *pos && strchr(ops, *pos); skip()) {
         char op[2] = { *pos++, 0 }, right[MAX_TEXT], left[MAX_TEXT];
         snprintf(left, MAX_TEXT, "%s", out);
-        power(right);
+        operand(right);
         if (!failed) emit(left, op, right, out);
     }
 }
 
-static void expression(char *out)
-{
-    term(out);
-    for (skip(); !failed && (*pos == '+' || *pos == '-'); skip()) {
-        char op[2] = { *pos++, 0 }, right[MAX_TEXT], left[MAX_TEXT];
-        snprintf(left, MAX_TEXT, "%s", out);
-        term(right);
-        if (!failed) emit(left, op, right, out);
-    }
-}
+static void term(char *out) { chain(out, "*/", power); }
+
+static void expression(char *out) { chain(out, "+-", term); }
 
 static int parse(void)
 {
