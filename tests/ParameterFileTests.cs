@@ -84,7 +84,7 @@ namespace CAN3Monitor.Tests
             Assert.Equal(new[] { "", "B0:1 (Lamp on)", "(B).." }, Row(2).Skip(4));
             Assert.StartsWith(" ---\r\n", info[3, 5]);
             Assert.EndsWith("B0:0 (Left)\r\n" + new string(' ', 67) + "B1:1 (Right)", info[3, 5]);
-            Assert.Equal(new[] { "7", "(G).." }, new[] { info[4, 4], info[4, 6] });
+            Assert.Equal(new[] { "7", "Normal\r\n", "(G).." }, Row(4).Skip(4));
             Assert.Equal(new[] { "9", "(S).." }, new[] { info[5, 4], info[5, 6] });
             Assert.Equal(new[] { "5", "(AC)." }, new[] { info[6, 4], info[6, 6] });
             Assert.Equal(new[] { "3", "(RC)." }, new[] { info[7, 4], info[7, 6] });

@@ -2469,7 +2469,7 @@ namespace CAN3_Monitor
 							temp[i,4] = "-";
 							temp[i,5] = " " + signal.CAN_FORMULA_DEFAULT_DESCRIPTION;
 						}
-						else if (signal.CAN_GENERAL_OTHER_DEFAULT_DESCRIPTION == null)
+						else if (string.IsNullOrEmpty(signal.CAN_GENERAL_OTHER_DEFAULT_DESCRIPTION))
 						{
 							temp[i,4] = raw_data.ToString();
 							temp[i,5] = signal.CAN_GENERAL_DEFAULT_DESCRIPTION;
@@ -2480,7 +2480,7 @@ namespace CAN3_Monitor
 							temp[i,5] = signal.CAN_GENERAL_OTHER_DEFAULT_DESCRIPTION;
 						}
 					}
-					else if (signal.CAN_GENERAL_OTHER_DEFAULT_DESCRIPTION == null)
+					else if (string.IsNullOrEmpty(signal.CAN_GENERAL_OTHER_DEFAULT_DESCRIPTION))
 					{
 						temp[i,4] = raw_data.ToString();
 						temp[i,5] = signal.CAN_GENERAL_DEFAULT_DESCRIPTION;
