@@ -72,7 +72,8 @@ namespace CAN3Monitor.Tests
                 "291,Mode,32,8,0,G,Normal",
                 "291,Spare,40,8,0,S",
                 "291,Counter,48,4,0,AC",
-                "291,Roll,52,4,0,RC,(D),cnt,10 {rolling}");
+                "291,Roll,52,4,0,RC,(D),cnt,10 {rolling}",
+                "291,Alone,56,1,0,B");
             Assert.True(layer.Database_Ready);
             byte[] data = { 0xFF, 0x02, 0x01, 0x02, 0x07, 0x09, 0x30, 0x00 };
             byte[] previous = { 0x50, 0x01, 0, 0, 0, 0, 0x05, 0 };
@@ -88,6 +89,7 @@ namespace CAN3Monitor.Tests
             Assert.Equal(new[] { "9", "(S).." }, new[] { info[5, 4], info[5, 6] });
             Assert.Equal(new[] { "5", "(AC)." }, new[] { info[6, 4], info[6, 6] });
             Assert.Equal(new[] { "3", "(RC)." }, new[] { info[7, 4], info[7, 6] });
+            Assert.Equal(new[] { "", "B0:0 (", "(B).." }, Row(8).Skip(4));
             var roll = (Data_Process_Layer.CAN_SIGNAL)layer.Get_CAN_Message(291).CAN_SIGNALS[7];
             Assert.Equal(new object[] { "cnt", 10, "rolling" }, new object[] { roll.CAN_SIGNAL_UNIT, roll.ROLLING_COUNTER_INTERVAL, roll.Signal_Comment });
 
@@ -97,6 +99,24 @@ namespace CAN3Monitor.Tests
             Assert.Equal(new[] { "60", " degC" }, new[] { info[0, 4], info[0, 5] });
             Assert.Equal(" Drive", info[1, 5]);
             Assert.Null(layer.Generate_Info(0x7FF, data, previous));
+        }
+
+        // Read_File, the reader of the plain-text form of the file
+        [Fact]
+        public void The_plain_text_reader_keeps_checksums_and_the_bracketed_defaults()
+        {
+            string plain = System.IO.Path.Combine(program.Folder, "plain.ini");
+            System.IO.File.WriteAllLines(plain, new[] { StartedProgram.Header, "@Periodic,291,Engine,8,S,100",
+                "291,Sum,0,8,0,CS,B1+B2", "291,Gear,8,2,0,V,0=Park,[3=Unknown]", "291,Lamp,16,2,0,B,[2=Off],B0:Left" });
+            Data_Process_Layer layer = null;
+            StartedProgram.Dialogs(() => layer = new Data_Process_Layer(plain));   // not the encoded form: its message is closed
+            layer.Read_File();
+
+            Assert.True(layer.Database_Ready);
+            var signals = layer.Get_CAN_Message(291).CAN_SIGNALS.Cast<Data_Process_Layer.CAN_SIGNAL>().ToArray();
+            Assert.Equal(new[] { "CS", "V", "B" }, signals.Select(s => s.CAN_SIGNAL_TYPE));
+            Assert.Equal(new object[] { 3L, "Unknown", 2L, "Off" }, new object[] { signals[1].CAN_FORMULA_DEFAULT_VALUE,
+                signals[1].CAN_FORMULA_DEFAULT_DESCRIPTION, signals[2].CAN_FORMULA_DEFAULT_VALUE, signals[2].CAN_FORMULA_DEFAULT_DESCRIPTION });
         }
 
         [Fact]

@@ -1540,6 +1540,7 @@ namespace CAN3_Monitor
 		/// </summary>
 		public void Read_File()
 		{
+			syntaxError.Clear();
 			CAN_Database = new ArrayList();
 			AC_List_Index = new int[0];
 			RC_List_Index = new int[0];
@@ -1606,6 +1607,7 @@ namespace CAN3_Monitor
 					}
 					
 					line = ParameterFile.ReadLine();
+					lineCount++;
 					while(line != null)
 					{
 						try
@@ -1638,7 +1640,7 @@ namespace CAN3_Monitor
 									if((new_buffer.Length-1)>4) // Parse the element according to the signal parameter type
 									{
 										temp = new_buffer[5];
-										if(temp.ToUpper().IndexOf("S")>= 0) // Spare signals
+										if(temp.ToUpper().IndexOf("S")>= 0 && temp.ToUpper().IndexOf("CS") < 0) // Spare signals
 										{
 											signal.CAN_SIGNAL_TYPE = "S";
 										}
@@ -1724,7 +1726,7 @@ namespace CAN3_Monitor
 													{
 														if(new_buffer[b].IndexOf("=")>= 0)
 														{
-															string temp2 = new_buffer[b].Substring(0, new_buffer[b].IndexOf("="));
+															string temp2 = new_buffer[b].Substring(1, new_buffer[b].IndexOf("=") - 1);
 															if(temp2.ToUpper().IndexOf("DEFAULT")>= 0)
 															{
 																signal.CAN_GENERAL_OTHER_DEFAULT_DESCRIPTION = new_buffer[b].Remove(0, new_buffer[b].IndexOf("=") + 1);
@@ -1791,7 +1793,7 @@ namespace CAN3_Monitor
 														signal.CAN_FORMULA_DEFAULT_DESCRIPTION = signal.CAN_FORMULA_DEFAULT_DESCRIPTION.Substring(0, signal.CAN_FORMULA_DEFAULT_DESCRIPTION.Length - 1);
 														try
 														{
-															string temp2 = new_buffer[b].Substring(0, new_buffer[b].IndexOf("="));
+															string temp2 = new_buffer[b].Substring(1, new_buffer[b].IndexOf("=") - 1);
 															signal.CAN_FORMULA_DEFAULT_VALUE = System.Convert.ToInt64(temp2);
 														}
 														catch(Exception ex)
@@ -1853,7 +1855,7 @@ namespace CAN3_Monitor
 									{
 										for(i=0;i<=((CAN_MESSAGE)CAN_Database[index]).CAN_SIGNALS.Count-1;i++)
 										{
-											if((((CAN_SIGNAL)((CAN_MESSAGE)CAN_Database[index]).CAN_SIGNALS[i]).CAN_SIGNAL_LSB < signal.CAN_SIGNAL_LSB) && (i == ((CAN_MESSAGE)CAN_Database[index]).CAN_SIGNALS.Count-1))
+											if((((CAN_SIGNAL)((CAN_MESSAGE)CAN_Database[index]).CAN_SIGNALS[i]).CAN_SIGNAL_LSB <= signal.CAN_SIGNAL_LSB) && (i == ((CAN_MESSAGE)CAN_Database[index]).CAN_SIGNALS.Count-1))
 											{
 												index = ((CAN_MESSAGE)CAN_Database[index]).CAN_SIGNALS.Add(signal);
 												break;
@@ -2164,7 +2166,7 @@ namespace CAN3_Monitor
 								{
 									r_result = System.Convert.ToDouble(l_hs);
 								}
-								if(l_hs.Equals(0))
+								if(r_result == 0)
 								{
 									return 0;
 								}
@@ -2343,7 +2345,7 @@ namespace CAN3_Monitor
 								{
 									r_result = System.Convert.ToInt32(l_hs);
 								}
-								if(l_hs.Equals(0))
+								if(r_result == 0)
 								{
 									return 0;
 								}
@@ -2411,7 +2413,7 @@ namespace CAN3_Monitor
 		public string[,] Generate_Info(int id, byte[] data, byte[] pre_data)
 		{
 			CAN_MESSAGE message = Get_CAN_Message(id);
-			if(message.CAN_ID == 0) { return null; }
+			if(message.CAN_SIGNALS == null) { return null; }
 
 			string[,] temp = new string[message.CAN_SIGNALS.Count - 1 + 1, 7];
 			int i;
@@ -2539,7 +2541,7 @@ namespace CAN3_Monitor
 						temp[i,5] = temp[i,5] + ":" + System.Convert.ToString(raw_data & 1) + " (";
 						
 						int bb;
-						for(bb=0;bb<=signal.CAN_SIGNAL_BIT_POSITION.Length-1;bb++)
+						for(bb=0;signal.CAN_SIGNAL_BIT_POSITION != null && bb<=signal.CAN_SIGNAL_BIT_POSITION.Length-1;bb++)
 						{
 							if(signal.CAN_SIGNAL_BIT_POSITION[bb].Equals(0))
 							{
