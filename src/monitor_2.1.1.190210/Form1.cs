@@ -464,7 +464,7 @@ public class Form1 : Form
 		this.Busload_Progressbar.RightToLeftLayout = true;
 		((Control)this.Busload_Progressbar).Size = new System.Drawing.Size(109, 12);
 		this.Busload_Progressbar.Step = 1;
-		this.Busload_Progressbar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+		this.Busload_Progressbar.Style = System.Windows.Forms.ProgressBarStyle.Continuous;
 		((Control)this.Busload_Progressbar).TabIndex = 4;
 		this.Busload_Progressbar.Value = 10;
 		((Control)this.lb_Busload).Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
@@ -752,7 +752,7 @@ public class Form1 : Form
 		catch (Exception ex)
 		{
 			ProjectData.SetProjectError(ex);
-			MessageBox.Show("Invalid Device Firmware/Driver Version:\r\n- Device Firmware must be version 2.0 or above\r\n- Driver must be version 4.2 or above", "Check Firmware/Driver Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+			MessageBox.Show("Invalid Device Firmware/Driver Version:\r\n- Device Firmware must be version 2.0 or above\r\n- Driver must be version 4.2 or above\r\n\r\n" + ex.Message, "Check Firmware/Driver Version", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			ProjectData.ClearProjectError();
 		}
 	}
@@ -1544,7 +1544,7 @@ public class Form1 : Form
 				incoming_Message.flag = 0;
 				continue;
 			}
-			if (incoming_Message.dlc.Equals(0) | incoming_Message.id.Equals(0) | incoming_Message.timestamp.Equals(0L))
+			if (incoming_Message.dlc.Equals(0) & incoming_Message.id.Equals(0) & incoming_Message.timestamp.Equals(0L))
 			{
 				Read_CAN_Message_Timer.Enabled = true;
 				break;
@@ -1621,7 +1621,7 @@ public class Form1 : Form
 		string left = "";
 		string left2 = "";
 		string text2 = Conversions.ToString(DateTime.Today) + Strings.Space(6);
-		if (Operators.CompareString(Strings.Mid(text2, 1, 2), "0", false) == 0)
+		if (Operators.CompareString(Strings.Mid(text2, 1, 1), "0", false) == 0)
 		{
 			left = Strings.Space(1) + Strings.Trim(Strings.Mid(text2, 2, 1));
 		}
