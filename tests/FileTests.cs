@@ -28,6 +28,7 @@ namespace CAN3Monitor.Tests
         {
             program.WriteBus(frames);
             form.Btn_Online.PerformClick();
+            form.DEMO_TIMER.Enabled = false;   // Online starts it again; its countdown would change the title
             Assert.True(StartedProgram.Pump(3000, () => form.CLB_CAN_ID_List.Items.Count > 0));
         }
 
