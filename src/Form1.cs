@@ -285,7 +285,7 @@ public class Form1 : Form
 		this.HardwareSettingToolStripMenuItem.Click += HardwareSettingToolStripMenuItem_Click;
 		this.LoadDataFileToolStripMenuItem.Click += LoadDataFileToolStripMenuItem_Click;
 		this.SaveLogFileAsToolStripMenuItem.Click += SaveLogFileAsToolStripMenuItem_Click;
-		this.SaveAscFileAsToolStripMenu.Click += SaveAscFileAsToolStripMenuI_Click;
+		this.SaveAscFileAsToolStripMenu.Click += SaveAscFileAsToolStripMenu_Click;
 		this.ExitToolStripMenuItem.Click += ExitToolStripMenuItem_Click;
 		this.License_Menu.Click += License_Menu_Click;
 		this.About_Menu.Click += About_Menu_Click;
@@ -1313,16 +1313,15 @@ public class Form1 : Form
 		{
 			Set_Title("", dataLayer.Project_Title);
 		}
-		int dataNotation = dataLayer.DataNotation;
-		switch (dataNotation)
+		switch (dataLayer.DataNotation)
 		{
-		case 2:
+		case CAN3Format.MotorolaFowardlsb:
 			DataNotationStr = "Notation: Motorola Forward lsb";
 			break;
-		case 4:
+		case CAN3Format.MotorolaBackwardlsb:
 			DataNotationStr = "Notation: Motorola backward lsb";
 			break;
-		case 0:
+		case CAN3Format.IntelForwardlsb:
 			DataNotationStr = "Notation: Intel Standard (Forward lsb)";
 			break;
 		default:
@@ -1383,7 +1382,7 @@ public class Form1 : Form
 		CAN3MonRecordFileInLog = true;
 	}
 
-	private void SaveAscFileAsToolStripMenuI_Click(object sender, EventArgs e)
+	private void SaveAscFileAsToolStripMenu_Click(object sender, EventArgs e)
 	{
 		SaveFileDialog saveFileDialog = new SaveFileDialog();
 		saveFileDialog.DefaultExt = "*.asc";

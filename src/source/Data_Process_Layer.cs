@@ -36,7 +36,7 @@ namespace CAN3_Monitor
                                      48, 49, 50, 51, 52, 53, 54, 55,
                                      56, 57, 58, 59, 60, 61, 62, 63};
 			syntaxError = new ArrayList();
-			DataNotation = 2;
+			DataNotation = Form1.CAN3Format.MotorolaFowardlsb;
 			FileName = fileName;
 			Database_Ready = false;
 
@@ -948,16 +948,16 @@ namespace CAN3_Monitor
 					switch(line.Split(',')[3].TrimStart(null).TrimEnd(null))
 					{
 						case "MN_FLSB":
-							DataNotation = 2; // File is Motorola & LSB in forward type
+							DataNotation = Form1.CAN3Format.MotorolaFowardlsb; // File is Motorola & LSB in forward type
 							break;
 						case "MN_BLSB":
-							DataNotation = 4; // File is Motorola & LSB is backwards type
+							DataNotation = Form1.CAN3Format.MotorolaBackwardlsb; // File is Motorola & LSB is backwards type
 							break;
 						case "IN_FLSB":
-							DataNotation = 0; // File is Intel & LSB in forward type
+							DataNotation = Form1.CAN3Format.IntelForwardlsb; // File is Intel & LSB in forward type
 							break;
 						default: 
-							DataNotation = 2; // (i.e. invalid data type, use data manually set in Host
+							DataNotation = Form1.CAN3Format.MotorolaFowardlsb; // (i.e. invalid data type, use data manually set in Host
 							break;
 					}
 				}
@@ -1593,16 +1593,16 @@ namespace CAN3_Monitor
 					switch(temp)
 					{
 						case "MN_FLSB":
-							DataNotation = 2; // File is Motorola & LSB in forward type
+							DataNotation = Form1.CAN3Format.MotorolaFowardlsb; // File is Motorola & LSB in forward type
 							break;
 						case "MN_BLSB":
-							DataNotation = 4; // File is Motorola & LSB is backwards type
+							DataNotation = Form1.CAN3Format.MotorolaBackwardlsb; // File is Motorola & LSB is backwards type
 							break;
 						case "IN_FLSB":
-							DataNotation = 0; // File is Intel & LSB in forward type
+							DataNotation = Form1.CAN3Format.IntelForwardlsb; // File is Intel & LSB in forward type
 							break;
 						default:
-							DataNotation = 2; // (i.e. invalid data type, use data manually set in Host
+							DataNotation = Form1.CAN3Format.MotorolaFowardlsb; // (i.e. invalid data type, use data manually set in Host
 							break;
 					}
 					
@@ -1904,7 +1904,7 @@ namespace CAN3_Monitor
 		{
 			long return_val=0;
 
-			if(DataNotation.Equals(2))
+			if(DataNotation.Equals(Form1.CAN3Format.MotorolaFowardlsb))
 			{
 				//d|cba987                                   // Big Endian Motorola
 				//654321.0
@@ -1939,7 +1939,7 @@ namespace CAN3_Monitor
                 temp = data_64_bit & (long)Math.Round(Math.Pow(2, bits) - 1); // masked the value according to the specified length
                 return temp;
 			}
-			else if(DataNotation.Equals(4))
+			else if(DataNotation.Equals(Form1.CAN3Format.MotorolaBackwardlsb))
 			{
 				//xxAB9876                                   // Big Endian Motorola
 				//5543210.
@@ -1977,7 +1977,7 @@ namespace CAN3_Monitor
 				temp = data_64_bit & (long)Math.Round(Math.Pow(2, bits) - 1); // masked the value according to the specified length 
 				return temp;
 			}
-			else if(DataNotation.Equals(0))
+			else if(DataNotation.Equals(Form1.CAN3Format.IntelForwardlsb))
 			{
 				//7  6  5  4  3  2  1  0
 
