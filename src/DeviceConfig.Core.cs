@@ -173,9 +173,7 @@ public partial class DeviceConfig : Form {
 		this.CB_Hardware.Items.Clear();
 		this.CB_Hardware.Items.AddRange(Kvaser_Functions.Hardware_Type());
 
-		int i = 1;
-		int loopTo = this.CB_Hardware.Items.Count;
-		for (i = 1; i <= loopTo; i++) {
+		for (int i = 1; i <= this.CB_Hardware.Items.Count; i++) {
 			//Populate channel list
 			this.CB_Hardware.Items[i - 1] = (i.ToString() + " - " + this.CB_Hardware.Items[i - 1].ToString());
 		}
