@@ -202,7 +202,7 @@ public class Form1 : Form
 	[STAThread]
 	public static void Main()
 	{
-		Application.Run((Form)CAN3_Monitor.My.MyProject.Forms.Form1);
+		Application.Run(CAN3_Monitor.My.MyProject.Forms.Form1);
 	}
 
 	public Form1()
@@ -315,14 +315,14 @@ public class Form1 : Form
 		((System.ComponentModel.ISupportInitialize)this.TSSL_Sample).BeginInit();
 		((System.ComponentModel.ISupportInitialize)this.TSSL_SJW).BeginInit();
 		((Control)this).SuspendLayout();
-		this.MainMenu1.MenuItems.AddRange((System.Windows.Forms.MenuItem[])(object)new System.Windows.Forms.MenuItem[3]
+		this.MainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[3]
 		{
 			this.MenuItem1,
 			this.HardwareSettingToolStripMenuItem,
 			this.MenuItem2
 		});
 		this.MenuItem1.Index = 0;
-		this.MenuItem1.MenuItems.AddRange((System.Windows.Forms.MenuItem[])(object)new System.Windows.Forms.MenuItem[6] { this.LoadDataFileToolStripMenuItem, this.MenuItem8, this.SaveLogFileAsToolStripMenuItem, this.SaveAscFileAsToolStripMenu, this.MenuItem9, this.ExitToolStripMenuItem });
+		this.MenuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[6] { this.LoadDataFileToolStripMenuItem, this.MenuItem8, this.SaveLogFileAsToolStripMenuItem, this.SaveAscFileAsToolStripMenu, this.MenuItem9, this.ExitToolStripMenuItem });
 		this.MenuItem1.Text = "File";
 		this.LoadDataFileToolStripMenuItem.Index = 0;
 		this.LoadDataFileToolStripMenuItem.Text = "Load Parameter File(INI)";
@@ -339,7 +339,7 @@ public class Form1 : Form
 		this.HardwareSettingToolStripMenuItem.Index = 1;
 		this.HardwareSettingToolStripMenuItem.Text = "Device Configuration";
 		this.MenuItem2.Index = 2;
-		this.MenuItem2.MenuItems.AddRange((System.Windows.Forms.MenuItem[])(object)new System.Windows.Forms.MenuItem[3]
+		this.MenuItem2.MenuItems.AddRange(new System.Windows.Forms.MenuItem[3]
 		{
 			this.License_Menu,
 			this.MenuItem5,
@@ -353,7 +353,7 @@ public class Form1 : Form
 		this.About_Menu.Index = 2;
 		this.About_Menu.Text = "About CAN3 Monitor";
 		((Control)this.GB_CANSetting).BackColor = System.Drawing.SystemColors.Control;
-		((Control)this.GB_CANSetting).Controls.Add((Control)(object)this.Btn_Online);
+		this.GB_CANSetting.Controls.Add(this.Btn_Online);
 		((Control)this.GB_CANSetting).Font = new System.Drawing.Font("Times New Roman", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 		((Control)this.GB_CANSetting).Location = new System.Drawing.Point(4, 4);
 		((Control)this.GB_CANSetting).Name = "GB_CANSetting";
@@ -372,11 +372,11 @@ public class Form1 : Form
 		this.Btn_Online.UseVisualStyleBackColor = false;
 		((Control)this.GroupBox1).Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 		((Control)this.GroupBox1).BackColor = System.Drawing.SystemColors.Control;
-		((Control)this.GroupBox1).Controls.Add((Control)(object)this.cb_LogErrorFrame);
-		((Control)this.GroupBox1).Controls.Add((Control)(object)this.CLB_CAN_ID_List);
-		((Control)this.GroupBox1).Controls.Add((Control)(object)this.CLB_DataLog);
-		((Control)this.GroupBox1).Controls.Add((Control)(object)this.btn_Clean_ALL_Buffer);
-		((Control)this.GroupBox1).Controls.Add((Control)(object)this.cb_EnableAll);
+		this.GroupBox1.Controls.Add(this.cb_LogErrorFrame);
+		this.GroupBox1.Controls.Add(this.CLB_CAN_ID_List);
+		this.GroupBox1.Controls.Add(this.CLB_DataLog);
+		this.GroupBox1.Controls.Add(this.btn_Clean_ALL_Buffer);
+		this.GroupBox1.Controls.Add(this.cb_EnableAll);
 		((Control)this.GroupBox1).Font = new System.Drawing.Font("Times New Roman", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 		((Control)this.GroupBox1).Location = new System.Drawing.Point(4, 53);
 		((Control)this.GroupBox1).Margin = new System.Windows.Forms.Padding(3, 3, 0, 3);
@@ -445,7 +445,7 @@ public class Form1 : Form
 		this.StatusBar1.Font = new System.Drawing.Font("Times New Roman", 6.75f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 		((Control)this.StatusBar1).Location = new System.Drawing.Point(0, 569);
 		((Control)this.StatusBar1).Name = "StatusBar1";
-		this.StatusBar1.Panels.AddRange((System.Windows.Forms.StatusBarPanel[])(object)new System.Windows.Forms.StatusBarPanel[6] { this.TSSL_Hardware_Type, this.TSSL_Baudrate, this.TSSL_Sample, this.TSSL_SJW, this.TSSL_Status, this.TSSL_Log_File });
+		this.StatusBar1.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[6] { this.TSSL_Hardware_Type, this.TSSL_Baudrate, this.TSSL_Sample, this.TSSL_SJW, this.TSSL_Status, this.TSSL_Log_File });
 		this.StatusBar1.ShowPanels = true;
 		((Control)this.StatusBar1).Size = new System.Drawing.Size(1016, 22);
 		((Control)this.StatusBar1).TabIndex = 0;
@@ -507,16 +507,16 @@ public class Form1 : Form
 		this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 		((Control)this).BackColor = System.Drawing.SystemColors.Control;
 		((Control)this).ClientSize = new System.Drawing.Size(1016, 591);
-		((Control)this).Controls.Add((Control)(object)this.Button1);
-		((Control)this).Controls.Add((Control)(object)this.lblErrorFrameCnt);
-		((Control)this).Controls.Add((Control)(object)this.Label1);
-		((Control)this).Controls.Add((Control)(object)this.lb_Busload);
-		((Control)this).Controls.Add((Control)(object)this.Busload_Progressbar);
-		((Control)this).Controls.Add((Control)(object)this.TabControl1);
-		((Control)this).Controls.Add((Control)(object)this.Bus_Load_Refresh);
-		((Control)this).Controls.Add((Control)(object)this.GroupBox1);
-		((Control)this).Controls.Add((Control)(object)this.GB_CANSetting);
-		((Control)this).Controls.Add((Control)(object)this.StatusBar1);
+		this.Controls.Add(this.Button1);
+		this.Controls.Add(this.lblErrorFrameCnt);
+		this.Controls.Add(this.Label1);
+		this.Controls.Add(this.lb_Busload);
+		this.Controls.Add(this.Busload_Progressbar);
+		this.Controls.Add(this.TabControl1);
+		this.Controls.Add(this.Bus_Load_Refresh);
+		this.Controls.Add(this.GroupBox1);
+		this.Controls.Add(this.GB_CANSetting);
+		this.Controls.Add(this.StatusBar1);
 		this.Icon = (Icon)componentResourceManager.GetObject("$this.Icon");
 		((Form)this).Menu = this.MainMenu1;
 		((Control)this).Name = "Form1";
@@ -580,9 +580,9 @@ public class Form1 : Form
 				busload_percentage = 0.0;
 				Busload_Progressbar.Value = 0;
 				Kvaser_Functions.Flush_Receive_Queue();
-				((Control)Btn_Online).Text = "Offline";
+				Btn_Online.Text = "Offline";
 				HardwareSettingToolStripMenuItem.Enabled = false;
-				((Control)Btn_Online).ForeColor = System.Drawing.Color.Red;
+				Btn_Online.ForeColor = System.Drawing.Color.Red;
 				Update_CAN_Message_Frequency.Enabled = true;
 				Update_Display_Buffer_Timer.Enabled = true;
 				TSSL_Status.Text = "CAN status: ON-LINE";
@@ -608,9 +608,9 @@ public class Form1 : Form
 			HardwareSettingToolStripMenuItem.Enabled = true;
 			Update_CAN_Message_Frequency.Enabled = false;
 			Update_Display_Buffer_Timer.Enabled = false;
-			((Control)Btn_Online).Text = "Online";
+			Btn_Online.Text = "Online";
 			TSSL_Status.Text = "CAN status: OFF-LINE";
-			((Control)Btn_Online).ForeColor = System.Drawing.Color.Green;
+			Btn_Online.ForeColor = System.Drawing.Color.Green;
 			Read_CAN_Message_Timer.Enabled = false;
 			Busload_Timer.Enabled = false;
 		}
@@ -624,13 +624,12 @@ public class Form1 : Form
 		busload_percentage = 0.0;
 		Busload_Progressbar.Value = 0;
 		RootDir = FileSystem.CurDir();
-		string path = Path.Combine(FileSystem.CurDir(), "MathsFormula.dll");
-		string text;
-		if (!File.Exists(path))
+		string mathsFormulaPath = Path.Combine(FileSystem.CurDir(), "MathsFormula.dll");
+		if (!File.Exists(mathsFormulaPath))
 		{
-			text = "File <MathsFormula.dll>  is missing from the root directory.\r\n\r\n";
-			text += "Please re-install this program. If problem persist, please conntact administration.";
-			Interaction.MsgBox(text, MsgBoxStyle.Critical, "Warning");
+			string message = "File <MathsFormula.dll>  is missing from the root directory.\r\n\r\n";
+			message += "Please re-install this program. If problem persist, please conntact administration.";
+			Interaction.MsgBox(message, MsgBoxStyle.Critical, "Warning");
 			Close();
 			return;
 		}
@@ -643,38 +642,38 @@ public class Form1 : Form
 			{
 				FileSystem.MkDir(fileDeviceDataDir);
 			}
-			path = Path.Combine(CAN3WorkFolder, "CAN3");
-			if (FileSystem.Dir(path, FileAttribute.Directory).ToString() == "")
+			string settingFolder = Path.Combine(CAN3WorkFolder, "CAN3");
+			if (FileSystem.Dir(settingFolder, FileAttribute.Directory).ToString() == "")
 			{
-				FileSystem.MkDir(path);
+				FileSystem.MkDir(settingFolder);
 			}
 			CAN3MonIniFileName = Path.Combine(CAN3WorkFolder, "CAN3", "LastMonIniFolder.txt");
-			string text2 = "C:\\OBRETIX\\LastMonIniFolder.txt";
-			if (!File.Exists(CAN3MonIniFileName) && File.Exists(text2))
+			string oldFolderFile = "C:\\OBRETIX\\LastMonIniFolder.txt";
+			if (!File.Exists(CAN3MonIniFileName) && File.Exists(oldFolderFile))
 			{
-				File.Copy(text2, CAN3MonIniFileName);
+				File.Copy(oldFolderFile, CAN3MonIniFileName);
 			}
 			if (File.Exists(CAN3MonIniFileName))
 			{
-				StreamReader streamReader = new StreamReader(CAN3MonIniFileName);
-				fileOpenDirectory = streamReader.ReadLine();
-				streamReader.Close();
+				StreamReader iniFolderReader = new StreamReader(CAN3MonIniFileName);
+				fileOpenDirectory = iniFolderReader.ReadLine();
+				iniFolderReader.Close();
 			}
 			else
 			{
 				fileOpenDirectory = "C:\\";
 			}
 			CAN3MonReplayFileName = Path.Combine(CAN3WorkFolder, "CAN3", "LastMonReplayFolder.txt");
-			text2 = "C:\\OBRETIX\\LastMonReplayFolder.txt";
-			if (!File.Exists(CAN3MonReplayFileName) && File.Exists(text2))
+			oldFolderFile = "C:\\OBRETIX\\LastMonReplayFolder.txt";
+			if (!File.Exists(CAN3MonReplayFileName) && File.Exists(oldFolderFile))
 			{
-				File.Copy(text2, CAN3MonReplayFileName);
+				File.Copy(oldFolderFile, CAN3MonReplayFileName);
 			}
 			if (File.Exists(CAN3MonReplayFileName))
 			{
-				StreamReader streamReader2 = new StreamReader(CAN3MonReplayFileName);
-				fileReplayDirectory = streamReader2.ReadLine();
-				streamReader2.Close();
+				StreamReader replayFolderReader = new StreamReader(CAN3MonReplayFileName);
+				fileReplayDirectory = replayFolderReader.ReadLine();
+				replayFolderReader.Close();
 			}
 			else
 			{
@@ -682,35 +681,34 @@ public class Form1 : Form
 			}
 			if (File.Exists(CAN3DatFileName))
 			{
-				StreamReader streamReader3 = new StreamReader(CAN3DatFileName);
-				while (!streamReader3.EndOfStream)
+				StreamReader settingReader = new StreamReader(CAN3DatFileName);
+				while (!settingReader.EndOfStream)
 				{
-					path = streamReader3.ReadLine();
-					int num = Strings.InStr(1, path, ":", CompareMethod.Binary);
-					text = Strings.Trim(Strings.Left(path, num));
-					text2 = Strings.Trim(path.Substring(num + 1, path.Length - num - 1));
-					string text3 = text;
-					if (text3 == "DeviceBaudrateIdx:")
+					string line = settingReader.ReadLine();
+					int colon = Strings.InStr(1, line, ":", CompareMethod.Binary);
+					string key = Strings.Trim(Strings.Left(line, colon));
+					string value = Strings.Trim(line.Substring(colon + 1, line.Length - colon - 1));
+					if (key == "DeviceBaudrateIdx:")
 					{
-						BaudrateIdx = (int)Math.Round(Conversion.Val(text2));
+						BaudrateIdx = (int)Math.Round(Conversion.Val(value));
 						continue;
 					}
-					switch (text3)
+					switch (key)
 					{
 					case "DeviceSamplingPointIdx:":
-						SamplingPointIdx = (int)Math.Round(Conversion.Val(text2));
+						SamplingPointIdx = (int)Math.Round(Conversion.Val(value));
 						continue;
 					case "DeviceSJWIdx:":
-						SJWIdx = (int)Math.Round(Conversion.Val(text2));
+						SJWIdx = (int)Math.Round(Conversion.Val(value));
 						continue;
 					}
 				}
-				streamReader3.Close();
+				settingReader.Close();
 			}
 			Kvaser_Functions.incoming_msg.Redim_Data();
 			TSSL_Log_File.Text = "Log File not created/opened";
 			Datalog_Filename = "";
-			ToolTip1.SetToolTip((Control)(object)CLB_DataLog, "Checked to start data logging, Unchecked to save");
+			ToolTip1.SetToolTip(CLB_DataLog, "Checked to start data logging, Unchecked to save");
 			string[] hardwareList = Kvaser_Functions.Hardware_Type();
 			if (hardwareList.Length == 0)
 			{
@@ -718,11 +716,10 @@ public class Form1 : Form
 			}
 			else
 			{
-				string[] array = Kvaser_Functions.Hardware_Type();
-				TSSL_Hardware_Type.Text = "H/W: " + (1 + hardwareChannel).ToString() + " - " + array[hardwareChannel];
+				TSSL_Hardware_Type.Text = "H/W: " + (1 + hardwareChannel).ToString() + " - " + hardwareList[hardwareChannel];
 				if (Module_DeviceKey.Check_Device())
 				{
-					((Control)Btn_Online).Enabled = true;
+					Btn_Online.Enabled = true;
 					DEMO_TIMER.Enabled = false;
 					CLB_DataLog.Enabled = true;
 					SaveLogFileAsToolStripMenuItem.Enabled = true;
@@ -760,19 +757,19 @@ public class Form1 : Form
 	private void ReceiveOK(Kvaser_Functions.Kvaser_CAN_Msg Incoming_Message)
 	{
 		int dlc = Incoming_Message.dlc;
-		string text = "00000000";
-		string text2 = Conversion.Hex(Incoming_Message.id);
+		string padding = "00000000";
+		string idText = Conversion.Hex(Incoming_Message.id);
 		// Convert to hex based on Standard/Extended format
 		if (Incoming_Message.flag == 2)
 		{
-			text = text.Substring(0, 4 - text2.Length);
-			text2 = text + text2;
+			padding = padding.Substring(0, 4 - idText.Length);
+			idText = padding + idText;
 			busload += 108;
 		}
 		else if (Incoming_Message.flag == 4)
 		{
-			text = text.Substring(0, 8 - text2.Length);
-			text2 = text + text2;
+			padding = padding.Substring(0, 8 - idText.Length);
+			idText = padding + idText;
 			busload += 127;
 		}
 		else
@@ -780,149 +777,143 @@ public class Form1 : Form
 			Application.DoEvents();
 			return;
 		}
-		int num = 0;
-		if (!CLB_CAN_ID_List.Items.Contains((object)text2))
+		int bufferLength = 0;
+		if (!CLB_CAN_ID_List.Items.Contains(idText))
 		{
-			num = Data_Buffer.Length;
-			CLB_CAN_ID_List.Items.Add((object)text2);
-			CLB_DataLog.Items.Add((object)text2);
-			Data_Buffer = (string[])Utils.CopyArray((Array)Data_Buffer, (Array)new string[num + 1]);
-			Display_Buffer_List = (Data_Process_Layer.Buffer_Structure[])Utils.CopyArray((Array)Display_Buffer_List, (Array)new Data_Process_Layer.Buffer_Structure[num + 1]);
-			Display_Buffer_List[num - 1] = default(Data_Process_Layer.Buffer_Structure);
-			Display_Buffer_List[num - 1].Initialize_Data();
-			Display_Buffer_List[num - 1].id = Incoming_Message.id;
+			bufferLength = Data_Buffer.Length;
+			CLB_CAN_ID_List.Items.Add(idText);
+			CLB_DataLog.Items.Add(idText);
+			Data_Buffer = (string[])Utils.CopyArray(Data_Buffer, new string[bufferLength + 1]);
+			Display_Buffer_List = (Data_Process_Layer.Buffer_Structure[])Utils.CopyArray(Display_Buffer_List, new Data_Process_Layer.Buffer_Structure[bufferLength + 1]);
+			Display_Buffer_List[bufferLength - 1] = default(Data_Process_Layer.Buffer_Structure);
+			Display_Buffer_List[bufferLength - 1].Initialize_Data();
+			Display_Buffer_List[bufferLength - 1].id = Incoming_Message.id;
 			switch (Incoming_Message.flag)
 			{
 			case 2:
-				Display_Buffer_List[num - 1].isExtended = false;
-				Display_Buffer_List[num - 1].extended_label.Text = "Mode: Standard (11bits)";
+				Display_Buffer_List[bufferLength - 1].isExtended = false;
+				Display_Buffer_List[bufferLength - 1].extended_label.Text = "Mode: Standard (11bits)";
 				break;
 			case 4:
-				Display_Buffer_List[num - 1].isExtended = true;
-				Display_Buffer_List[num - 1].extended_label.Text = "Mode: Extended (29bits)";
+				Display_Buffer_List[bufferLength - 1].isExtended = true;
+				Display_Buffer_List[bufferLength - 1].extended_label.Text = "Mode: Extended (29bits)";
 				break;
 			default:
-				Display_Buffer_List[num - 1].isExtended = false;
-				Display_Buffer_List[num - 1].extended_label.Text = "Mode: Standard (11bits)";
+				Display_Buffer_List[bufferLength - 1].isExtended = false;
+				Display_Buffer_List[bufferLength - 1].extended_label.Text = "Mode: Standard (11bits)";
 				break;
 			}
-			Display_Buffer_List[num - 1].lblDataNotation.Text = DataNotationStr;
+			Display_Buffer_List[bufferLength - 1].lblDataNotation.Text = DataNotationStr;
 			if (dataLayer != null)
 			{
-				Display_Buffer_List[num - 1].tabPage.Text = text2 + " " + dataLayer.Get_CAN_Message(Display_Buffer_List[num - 1].id).CAN_NAME;
+				Display_Buffer_List[bufferLength - 1].tabPage.Text = idText + " " + dataLayer.Get_CAN_Message(Display_Buffer_List[bufferLength - 1].id).CAN_NAME;
 			}
 			else
 			{
-				Display_Buffer_List[num - 1].tabPage.Text = text2;
+				Display_Buffer_List[bufferLength - 1].tabPage.Text = idText;
 			}
 			if (cb_EnableAll.Checked)
 			{
-				CLB_CAN_ID_List.SetItemChecked(num - 1, true);
-				int num2 = TabControl1.TabPages.Count;
-				if (num2.Equals(0))
+				CLB_CAN_ID_List.SetItemChecked(bufferLength - 1, true);
+				if (TabControl1.TabPages.Count.Equals(0))
 				{
-					TabControl1.Controls.Add((Control)(object)Display_Buffer_List[num - 1].tabPage);
+					TabControl1.Controls.Add(Display_Buffer_List[bufferLength - 1].tabPage);
 					TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
 				}
 				else
 				{
-					int num3 = TabControl1.TabPages.Count - 1;
-					for (int i = 0; i <= num3; i++)
+					int lastTab = TabControl1.TabPages.Count - 1;
+					for (int i = 0; i <= lastTab; i++)
 					{
-						if (string.Compare(TabControl1.TabPages[i].Text, Display_Buffer_List[num - 1].tabPage.Text, false) > 0)
+						if (string.Compare(TabControl1.TabPages[i].Text, Display_Buffer_List[bufferLength - 1].tabPage.Text, false) > 0)
 						{
-							TabControl1.TabPages.Insert(i, Display_Buffer_List[num - 1].tabPage);
+							TabControl1.TabPages.Insert(i, Display_Buffer_List[bufferLength - 1].tabPage);
 							TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-							((Control)TabControl1).Refresh();
+							TabControl1.Refresh();
 							break;
 						}
 						if (i.Equals(TabControl1.TabPages.Count - 1))
 						{
-							TabControl1.TabPages.Add(Display_Buffer_List[num - 1].tabPage);
+							TabControl1.TabPages.Add(Display_Buffer_List[bufferLength - 1].tabPage);
 							TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-							((Control)TabControl1).Refresh();
+							TabControl1.Refresh();
 						}
 					}
 				}
 			}
 		}
-		int num4 = CLB_CAN_ID_List.Items.IndexOf((object)text2);
-		Data_Process_Layer.Buffer_Structure[] display_Buffer_List = Display_Buffer_List;
-		int num5 = num4;
-		display_Buffer_List[num5].Frequency = display_Buffer_List[num5].Frequency + 1;
-		int num6 = 0;
-		if (Display_Buffer_List[num4].previous_time.Equals(0L))
+		int listIndex = CLB_CAN_ID_List.Items.IndexOf(idText);
+		Display_Buffer_List[listIndex].Frequency++;
+		int interval = 0;
+		if (Display_Buffer_List[listIndex].previous_time.Equals(0L))
 		{
-			Display_Buffer_List[num4].previous_time = (long)Incoming_Message.timestamp;
+			Display_Buffer_List[listIndex].previous_time = Incoming_Message.timestamp;
 		}
 		else
 		{
-			num6 = (int)((long)Incoming_Message.timestamp - Display_Buffer_List[num4].previous_time);
-			Data_Process_Layer.Buffer_Structure[] display_Buffer_List2 = Display_Buffer_List;
-			num5 = num4;
-			display_Buffer_List2[num5].time_counter = display_Buffer_List2[num5].time_counter + num6;
-			Display_Buffer_List[num4].previous_time = (long)Incoming_Message.timestamp;
+			interval = (int)(Incoming_Message.timestamp - Display_Buffer_List[listIndex].previous_time);
+			Display_Buffer_List[listIndex].time_counter += interval;
+			Display_Buffer_List[listIndex].previous_time = Incoming_Message.timestamp;
 		}
-		Display_Buffer_List[num4].previous_datas = Display_Buffer_List[num4].current_datas;
-		Display_Buffer_List[num4].current_datas = Incoming_Message.data;
-		string text3 = text2 + "\t";
-		text3 = text3 + Incoming_Message.dlc.ToString() + "\t";
-		text3 = text3 + Incoming_Message.data[0].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[1].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[2].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[3].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[4].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[5].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[6].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.data[7].ToString("X2") + "\t";
-		text3 = text3 + Incoming_Message.timestamp.ToString() + "\t";
-		double num7 = (double)num6 / 1000.0;
-		text3 = text3 + Strings.Space(1) + Strings.Format((object)num7, "#0.000");
-		Data_Buffer[num4] = text3;
-		text3 += "\r\n";
-		if (Datalog_Filename.Equals("") || !CLB_DataLog.GetItemChecked(num4))
+		Display_Buffer_List[listIndex].previous_datas = Display_Buffer_List[listIndex].current_datas;
+		Display_Buffer_List[listIndex].current_datas = Incoming_Message.data;
+		string line = idText + "\t";
+		line = line + Incoming_Message.dlc.ToString() + "\t";
+		line = line + Incoming_Message.data[0].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[1].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[2].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[3].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[4].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[5].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[6].ToString("X2") + "\t";
+		line = line + Incoming_Message.data[7].ToString("X2") + "\t";
+		line = line + Incoming_Message.timestamp.ToString() + "\t";
+		double intervalSeconds = (double)interval / 1000.0;
+		line = line + Strings.Space(1) + Strings.Format(intervalSeconds, "#0.000");
+		Data_Buffer[listIndex] = line;
+		line += "\r\n";
+		if (Datalog_Filename.Equals("") || !CLB_DataLog.GetItemChecked(listIndex))
 		{
 			return;
 		}
 		Fs = new FileStream(Datalog_Filename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite);
-		string text4 = "";
-		string text5 = "";
+		string dataBytes = "";
+		string ascTime = "";
 		if (!CAN3MonRecordFileInLog)
 		{
-			text5 = Strings.Trim(Incoming_Message.timestamp.ToString()) + "000";
-			if (Strings.Len(text5) < 7)
+			ascTime = Strings.Trim(Incoming_Message.timestamp.ToString()) + "000";
+			if (Strings.Len(ascTime) < 7)
 			{
-				text5 = "000000" + text5;
-				text5 = "   0." + Strings.Right(text5, 6);
+				ascTime = "000000" + ascTime;
+				ascTime = "   0." + Strings.Right(ascTime, 6);
 			}
 			else
 			{
-				text5 = Strings.Space(4) + text5;
-				text5 = Strings.Right(text5, 10);
-				text5 = Strings.Left(text5, 4) + "." + Strings.Right(text5, 6);
+				ascTime = Strings.Space(4) + ascTime;
+				ascTime = Strings.Right(ascTime, 10);
+				ascTime = Strings.Left(ascTime, 4) + "." + Strings.Right(ascTime, 6);
 			}
-			text3 = text5 + " 1 ";
-			string text6 = Strings.Trim(Conversion.Hex(Incoming_Message.id)) + Strings.Space(15);
-			string text7 = Strings.Mid(text6, 1, 15);
-			text3 = text3 + text7 + " Rx   d " + Strings.Trim(Incoming_Message.dlc.ToString()) + " ";
+			line = ascTime + " 1 ";
+			string idColumn = Strings.Mid(Strings.Trim(Conversion.Hex(Incoming_Message.id)) + Strings.Space(15), 1, 15);
+			line = line + idColumn + " Rx   d " + Strings.Trim(Incoming_Message.dlc.ToString()) + " ";
 			if (dlc == 0)
 			{
-				text4 = Strings.Space(24);
+				dataBytes = Strings.Space(24);
 			}
 			else
 			{
-				text6 = Incoming_Message.data[0].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[1].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[2].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[3].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[4].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[5].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[6].ToString("X2") + Strings.Space(1);
-				text6 = text6 + Incoming_Message.data[7].ToString("X2") + Strings.Space(1);
-				text4 = Strings.Left(text6, dlc * 3) + Strings.Space((8 - dlc) * 3);
+				string hexBytes = Incoming_Message.data[0].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[1].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[2].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[3].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[4].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[5].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[6].ToString("X2") + Strings.Space(1);
+				hexBytes = hexBytes + Incoming_Message.data[7].ToString("X2") + Strings.Space(1);
+				dataBytes = Strings.Left(hexBytes, dlc * 3) + Strings.Space((8 - dlc) * 3);
 			}
-			text3 = text3 + text4 + " ID = " + Strings.Trim(Conversion.Str(Conversion.Val("&H" + text2)));
-			text3 += "\r\nEnd Triggerblock";
+			line = line + dataBytes + " ID = " + Strings.Trim(Conversion.Str(Conversion.Val("&H" + idText)));
+			line += "\r\nEnd Triggerblock";
 		}
 		if (Fs.Length != 0L)
 		{
@@ -959,24 +950,24 @@ public class Form1 : Form
 				{
 					SwFromFileStreamDefaultEnc.WriteLine("Project Title: n/a");
 				}
-				text2 = "ID\tDLC\tD0\tD1\tD2\tD3\tD4\tD5\tD6\tD7";
-				text2 += "\tTime\t GapTime";
-				SwFromFileStreamDefaultEnc.WriteLine(text2);
+				string header = "ID\tDLC\tD0\tD1\tD2\tD3\tD4\tD5\tD6\tD7";
+				header += "\tTime\t GapTime";
+				SwFromFileStreamDefaultEnc.WriteLine(header);
 			}
 			else
 			{
-				text2 = GetDateLineStr();
-				SwFromFileStreamDefaultEnc.WriteLine(text2);
+				string dateLine = GetDateLineStr();
+				SwFromFileStreamDefaultEnc.WriteLine(dateLine);
 				SwFromFileStreamDefaultEnc.WriteLine("base hex  timestamps absolute");
 				SwFromFileStreamDefaultEnc.WriteLine("// Time stamp accuracy to 1ms");
 				SwFromFileStreamDefaultEnc.WriteLine("internal events logged");
 				SwFromFileStreamDefaultEnc.WriteLine("// Version xxxxx");
-				SwFromFileStreamDefaultEnc.WriteLine("Begin Triggerblock " + text2);
+				SwFromFileStreamDefaultEnc.WriteLine("Begin Triggerblock " + dateLine);
 				SwFromFileStreamDefaultEnc.WriteLine("// time    CAN ID(hex)         attr dlc data ... ");
-				SwFromFileStreamDefaultEnc.WriteLine(text5 + " Start of measurement");
+				SwFromFileStreamDefaultEnc.WriteLine(ascTime + " Start of measurement");
 			}
 		}
-		SwFromFileStreamDefaultEnc.WriteLine(text3);
+		SwFromFileStreamDefaultEnc.WriteLine(line);
 		SwFromFileStreamDefaultEnc.Flush();
 		SwFromFileStreamDefaultEnc.Close();
 		Fs.Close();
@@ -985,51 +976,48 @@ public class Form1 : Form
 	private void ReceiveErrorFrame(Kvaser_Functions.Kvaser_CAN_Msg Incoming_Message)
 	{
 		bool flag = true;
-		string text = "00000000";
-		string text2 = Conversion.Hex(Incoming_Message.id);
-		string text3 = "ErrorFrame";
-		int num = Convert.ToInt32(((Control)lblErrorFrameCnt).Text);
-		num++;
-		lblErrorFrameCnt.Text = Strings.Trim(Conversion.Str((object)num));
+		string frameType = "ErrorFrame";
+		int errorFrameCount = Convert.ToInt32(lblErrorFrameCnt.Text);
+		errorFrameCount++;
+		lblErrorFrameCnt.Text = Strings.Trim(Conversion.Str(errorFrameCount));
 		if (!cb_LogErrorFrame.Checked)
 		{
 			return;
 		}
-		string text4 = "****\t";
-		text4 += text3;
-		text4 += "\t";
-		text4 += "\t";
-		text4 += "\t";
-		text4 += "\t";
-		text4 += "\t";
-		text4 += "\t";
-		text4 += "\t";
-		text4 = text4 + "\t" + Incoming_Message.timestamp.ToString();
-		text4 += "\r\n";
+		string line = "****\t";
+		line += frameType;
+		line += "\t";
+		line += "\t";
+		line += "\t";
+		line += "\t";
+		line += "\t";
+		line += "\t";
+		line += "\t";
+		line = line + "\t" + Incoming_Message.timestamp.ToString();
+		line += "\r\n";
 		if (Datalog_Filename.Equals("") || !flag)
 		{
 			return;
 		}
 		Fs = new FileStream(Datalog_Filename, FileMode.OpenOrCreate, FileAccess.Write, FileShare.ReadWrite);
-		string text5 = "";
-		string text6 = "";
+		string ascTime = "";
 		if (!CAN3MonRecordFileInLog)
 		{
-			text6 = Strings.Trim(Incoming_Message.timestamp.ToString()) + "000";
-			if (Strings.Len(text6) < 7)
+			ascTime = Strings.Trim(Incoming_Message.timestamp.ToString()) + "000";
+			if (Strings.Len(ascTime) < 7)
 			{
-				text6 = "000000" + text6;
-				text6 = "   0." + Strings.Right(text6, 6);
+				ascTime = "000000" + ascTime;
+				ascTime = "   0." + Strings.Right(ascTime, 6);
 			}
 			else
 			{
-				text6 = Strings.Space(4) + text6;
-				text6 = Strings.Right(text6, 10);
-				text6 = Strings.Left(text6, 4) + "." + Strings.Right(text6, 6);
+				ascTime = Strings.Space(4) + ascTime;
+				ascTime = Strings.Right(ascTime, 10);
+				ascTime = Strings.Left(ascTime, 4) + "." + Strings.Right(ascTime, 6);
 			}
-			text4 = text6 + " 1 ";
-			text4 += text3;
-			text4 += "\r\nEnd Triggerblock";
+			line = ascTime + " 1 ";
+			line += frameType;
+			line += "\r\nEnd Triggerblock";
 		}
 		if (Fs.Length != 0L)
 		{
@@ -1066,24 +1054,24 @@ public class Form1 : Form
 				{
 					SwFromFileStreamDefaultEnc.WriteLine("Project Title: n/a");
 				}
-				text2 = "ID\tDLC\tD0\tD1\tD2\tD3\tD4\tD5\tD6\tD7";
-				text2 += "\tTimestamp";
-				SwFromFileStreamDefaultEnc.WriteLine(text2);
+				string header = "ID\tDLC\tD0\tD1\tD2\tD3\tD4\tD5\tD6\tD7";
+				header += "\tTimestamp";
+				SwFromFileStreamDefaultEnc.WriteLine(header);
 			}
 			else
 			{
-				text2 = GetDateLineStr();
-				SwFromFileStreamDefaultEnc.WriteLine(text2);
+				string dateLine = GetDateLineStr();
+				SwFromFileStreamDefaultEnc.WriteLine(dateLine);
 				SwFromFileStreamDefaultEnc.WriteLine("base hex  timestamps absolute");
 				SwFromFileStreamDefaultEnc.WriteLine("// Time stamp accuracy to 1ms");
 				SwFromFileStreamDefaultEnc.WriteLine("internal events logged");
 				SwFromFileStreamDefaultEnc.WriteLine("// Version xxxxx");
-				SwFromFileStreamDefaultEnc.WriteLine("Begin Triggerblock " + text2);
+				SwFromFileStreamDefaultEnc.WriteLine("Begin Triggerblock " + dateLine);
 				SwFromFileStreamDefaultEnc.WriteLine("// time    CAN ID(hex)         attr dlc data ... ");
-				SwFromFileStreamDefaultEnc.WriteLine(text6 + " Start of measurement");
+				SwFromFileStreamDefaultEnc.WriteLine(ascTime + " Start of measurement");
 			}
 		}
-		SwFromFileStreamDefaultEnc.WriteLine(text4);
+		SwFromFileStreamDefaultEnc.WriteLine(line);
 		SwFromFileStreamDefaultEnc.Flush();
 		SwFromFileStreamDefaultEnc.Close();
 		Fs.Close();
@@ -1095,53 +1083,52 @@ public class Form1 : Form
 		{
 			return;
 		}
-		int num = CLB_CAN_ID_List.SelectedIndex;
-		int num2 = -1;
-		string text = CLB_CAN_ID_List.SelectedItem.ToString();
-		int num3 = Display_Buffer_List.Length - 1;
-		for (int i = 0; i <= num3; i++)
+		int selectedIndex = CLB_CAN_ID_List.SelectedIndex;
+		int bufferIndex = -1;
+		string idText = CLB_CAN_ID_List.SelectedItem.ToString();
+		for (int i = 0; i <= Display_Buffer_List.Length - 1; i++)
 		{
-			if (Display_Buffer_List[i].id.Equals(Convert.ToInt32(text, 16)))
+			if (Display_Buffer_List[i].id.Equals(Convert.ToInt32(idText, 16)))
 			{
-				num2 = i;
+				bufferIndex = i;
 				break;
 			}
 		}
-		if (num2 == -1)
+		if (bufferIndex == -1)
 		{
 			Interaction.MsgBox("Encounter Indexing Error, request cencel!");
 			return;
 		}
-		if (CLB_CAN_ID_List.GetItemChecked(num))
+		if (CLB_CAN_ID_List.GetItemChecked(selectedIndex))
 		{
 			if (TabControl1.TabPages.Count.Equals(0))
 			{
-				TabControl1.Controls.Add((Control)(object)Display_Buffer_List[num2].tabPage);
+				TabControl1.Controls.Add(Display_Buffer_List[bufferIndex].tabPage);
 				TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
 				return;
 			}
-			int num4 = TabControl1.TabPages.Count - 1;
-			for (int i = 0; i <= num4; i++)
+			int lastTab = TabControl1.TabPages.Count - 1;
+			for (int i = 0; i <= lastTab; i++)
 			{
-				if (string.Compare(TabControl1.TabPages[i].Text, Display_Buffer_List[num2].tabPage.Text, false) > 0)
+				if (string.Compare(TabControl1.TabPages[i].Text, Display_Buffer_List[bufferIndex].tabPage.Text, false) > 0)
 				{
-					TabControl1.TabPages.Insert(i, Display_Buffer_List[num2].tabPage);
+					TabControl1.TabPages.Insert(i, Display_Buffer_List[bufferIndex].tabPage);
 					TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-					((Control)TabControl1).Refresh();
+					TabControl1.Refresh();
 					break;
 				}
 				if (i.Equals(TabControl1.TabPages.Count - 1))
 				{
-					TabControl1.TabPages.Add(Display_Buffer_List[num2].tabPage);
+					TabControl1.TabPages.Add(Display_Buffer_List[bufferIndex].tabPage);
 					TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-					((Control)TabControl1).Refresh();
+					TabControl1.Refresh();
 				}
 			}
 		}
 		else
 		{
-			TabControl1.TabPages.Remove(Display_Buffer_List[num2].tabPage);
-			((Control)TabControl1).Refresh();
+			TabControl1.TabPages.Remove(Display_Buffer_List[bufferIndex].tabPage);
+			TabControl1.Refresh();
 		}
 	}
 
@@ -1151,8 +1138,7 @@ public class Form1 : Form
 		{
 			return;
 		}
-		int num = Display_Buffer_List.Length - 2;
-		for (int i = 0; i <= num; i++)
+		for (int i = 0; i <= Display_Buffer_List.Length - 2; i++)
 		{
 			if (Display_Buffer_List[i].Frequency <= 0)
 			{
@@ -1172,15 +1158,14 @@ public class Form1 : Form
 
 	private void cb_EnableAll_MouseEnter(object sender, EventArgs e)
 	{
-		((Control)cb_EnableAll).Focus();
+		cb_EnableAll.Focus();
 	}
 
 	private void cb_EnableAll_CheckedChanged(object sender, EventArgs e)
 	{
 		if (cb_EnableAll.Checked)
 		{
-			int num = CLB_CAN_ID_List.Items.Count - 1;
-			for (int i = 0; i <= num; i++)
+			for (int i = 0; i <= CLB_CAN_ID_List.Items.Count - 1; i++)
 			{
 				if (CLB_CAN_ID_List.GetItemChecked(i))
 				{
@@ -1191,41 +1176,41 @@ public class Form1 : Form
 				{
 					TabControl1.TabPages.Add(Display_Buffer_List[i].tabPage);
 					TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-					((Control)TabControl1).Refresh();
+					TabControl1.Refresh();
 					continue;
 				}
-				int num2 = TabControl1.TabPages.Count - 1;
-				for (int j = 0; j <= num2; j++)
+				int lastTab = TabControl1.TabPages.Count - 1;
+				for (int j = 0; j <= lastTab; j++)
 				{
 					if (string.Compare(TabControl1.TabPages[j].Text, Display_Buffer_List[i].tabPage.Text, false) > 0)
 					{
 						TabControl1.TabPages.Insert(j, Display_Buffer_List[i].tabPage);
 						TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-						((Control)TabControl1).Refresh();
+						TabControl1.Refresh();
 						break;
 					}
 					if (j.Equals(TabControl1.TabPages.Count - 1))
 					{
 						TabControl1.TabPages.Add(Display_Buffer_List[i].tabPage);
 						TabControl1.SelectedIndex = TabControl1.TabPages.Count - 1;
-						((Control)TabControl1).Refresh();
+						TabControl1.Refresh();
 					}
 				}
 			}
 			return;
 		}
-		int num3 = TabControl1.TabPages.Count - 1;
-		for (int k = 0; k <= num3 && (k != 0 || TabControl1.TabPages.Count != 0); k++)
+		int lastOpenTab = TabControl1.TabPages.Count - 1;
+		for (int k = 0; k <= lastOpenTab && (k != 0 || TabControl1.TabPages.Count != 0); k++)
 		{
 			try
 			{
-				string text = TabControl1.TabPages[k].Text;
-				text = text.Split(' ')[0];
-				if (CLB_CAN_ID_List.Items.Contains((object)text))
+				string idText = TabControl1.TabPages[k].Text;
+				idText = idText.Split(' ')[0];
+				if (CLB_CAN_ID_List.Items.Contains(idText))
 				{
-					TabControl1.Controls.Remove((Control)(object)TabControl1.TabPages[k]);
-					CLB_CAN_ID_List.SetItemChecked(CLB_CAN_ID_List.Items.IndexOf((object)text), false);
-					((Control)TabControl1).Refresh();
+					TabControl1.Controls.Remove(TabControl1.TabPages[k]);
+					CLB_CAN_ID_List.SetItemChecked(CLB_CAN_ID_List.Items.IndexOf(idText), false);
+					TabControl1.Refresh();
 					k--;
 				}
 			}
@@ -1240,7 +1225,7 @@ public class Form1 : Form
 
 	private void btn_Clean_ALL_Buffer_Focus(object sender, EventArgs e)
 	{
-		((Control)btn_Clean_ALL_Buffer).Focus();
+		btn_Clean_ALL_Buffer.Focus();
 	}
 
 	private void btn_Clean_ALL_Buffer_Click(object sender, MouseEventArgs e)
@@ -1256,7 +1241,7 @@ public class Form1 : Form
 		TabControl1.Controls.Clear();
 		CLB_DataLog.Items.Clear();
 		CLB_CAN_ID_List.Items.Clear();
-		((Control)TabControl1).Select();
+		TabControl1.Select();
 	}
 
 	public void Set_Title(string front, string back)
@@ -1295,15 +1280,14 @@ public class Form1 : Form
 		if (!dataLayer.Database_Ready)
 		{
 			ArrayList syntax_Error = dataLayer.Get_Syntax_Error();
-			string text = "Parameter File Syntax Error on:\r\n";
+			string message = "Parameter File Syntax Error on:\r\n";
 			if (syntax_Error.Count > 0)
 			{
-				int num2 = syntax_Error.Count - 1;
-				for (int i = 0; i <= num2; i++)
+				for (int i = 0; i <= syntax_Error.Count - 1; i++)
 				{
-					text = text + "Line: " + syntax_Error[i].ToString() + "\r\n";
+					message = message + "Line: " + syntax_Error[i].ToString() + "\r\n";
 				}
-				MessageBox.Show(text, "Syntax Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(message, "Syntax Error", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 			dataLayer = null;
 			Set_Title("", "Parameter(INI) Data File Not Loaded");
@@ -1328,22 +1312,21 @@ public class Form1 : Form
 			DataNotationStr = "Notation: Undefined";
 			break;
 		}
-		int num3 = Display_Buffer_List.Length - 2;
-		for (int i = 0; i <= num3; i++)
+		for (int i = 0; i <= Display_Buffer_List.Length - 2; i++)
 		{
-			string text2 = Conversion.Hex(Display_Buffer_List[i].id);
-			string text3 = "00000000";
-			string text4 = "";
+			string idText = Conversion.Hex(Display_Buffer_List[i].id);
+			string padding = "00000000";
+			string tabText = "";
 			if (Display_Buffer_List[i].isExtended)
 			{
-				text3 = text3.Substring(0, 8 - text2.Length);
+				padding = padding.Substring(0, 8 - idText.Length);
 			}
 			else
 			{
-				text3 = text3.Substring(0, 4 - text2.Length);
+				padding = padding.Substring(0, 4 - idText.Length);
 			}
-			text4 = text3 + text2 + " " + dataLayer.Get_CAN_Message(Display_Buffer_List[i].id).CAN_NAME;
-			Display_Buffer_List[i].tabPage.Text = text4;
+			tabText = padding + idText + " " + dataLayer.Get_CAN_Message(Display_Buffer_List[i].id).CAN_NAME;
+			Display_Buffer_List[i].tabPage.Text = tabText;
 			Display_Buffer_List[i].lblDataNotation.Text = DataNotationStr;
 		}
 	}
@@ -1371,12 +1354,12 @@ public class Form1 : Form
 		}
 		FileStream fileStream = File.Create(saveFileDialog.FileName);
 		fileStream.Close();
-		string[] array = saveFileDialog.FileName.Split(Path.DirectorySeparatorChar);
-		TSSL_Log_File.Text = "File Name: " + array[array.Length - 1];
+		string[] pathParts = saveFileDialog.FileName.Split(Path.DirectorySeparatorChar);
+		TSSL_Log_File.Text = "File Name: " + pathParts[pathParts.Length - 1];
 		fileReplayDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
 		Datalog_Filename = saveFileDialog.FileName;
-		FileStream fileStream2 = new FileStream(CAN3MonReplayFileName, FileMode.Create);
-		StreamWriter streamWriter = new StreamWriter(fileStream2);
+		FileStream replayFolderStream = new FileStream(CAN3MonReplayFileName, FileMode.Create);
+		StreamWriter streamWriter = new StreamWriter(replayFolderStream);
 		streamWriter.Write(fileReplayDirectory);
 		streamWriter.Close();
 		CAN3MonRecordFileInLog = true;
@@ -1395,12 +1378,12 @@ public class Form1 : Form
 		}
 		FileStream fileStream = File.Create(saveFileDialog.FileName);
 		fileStream.Close();
-		string[] array = saveFileDialog.FileName.Split(Path.DirectorySeparatorChar);
-		TSSL_Log_File.Text = "File Name: " + array[array.Length - 1];
+		string[] pathParts = saveFileDialog.FileName.Split(Path.DirectorySeparatorChar);
+		TSSL_Log_File.Text = "File Name: " + pathParts[pathParts.Length - 1];
 		fileReplayDirectory = Path.GetDirectoryName(saveFileDialog.FileName);
 		Datalog_Filename = saveFileDialog.FileName;
-		FileStream fileStream2 = new FileStream(CAN3MonReplayFileName, FileMode.Create);
-		StreamWriter streamWriter = new StreamWriter(fileStream2);
+		FileStream replayFolderStream = new FileStream(CAN3MonReplayFileName, FileMode.Create);
+		StreamWriter streamWriter = new StreamWriter(replayFolderStream);
 		streamWriter.Write(fileReplayDirectory);
 		streamWriter.Close();
 		CAN3MonRecordFileInLog = false;
@@ -1408,8 +1391,8 @@ public class Form1 : Form
 
 	private void Update_Display_Buffer_Timer_Tick(object sender, EventArgs e)
 	{
-		int num = Display_Buffer_List.Length - 2;
-		for (int i = 0; i <= num; i++)
+		int lastIndex = Display_Buffer_List.Length - 2;
+		for (int i = 0; i <= lastIndex; i++)
 		{
 			if (CLB_CAN_ID_List.Items.Count == 0)
 			{
@@ -1429,65 +1412,50 @@ public class Form1 : Form
 				Display_Buffer_List[i].TB_Data[5].Text = "";
 				Display_Buffer_List[i].TB_Data[6].Text = "";
 				Display_Buffer_List[i].TB_Data[7].Text = "";
-				((Control)Display_Buffer_List[i].TB_DataLength).Text = Data_Buffer[i].Split('\t')[1];
-				((Control)Display_Buffer_List[i].TB_TimeStamp).Text = Data_Buffer[i].Split('\t')[10];
-				int num2 = Convert.ToInt16(Display_Buffer_List[i].TB_DataLength.Text) - 1;
-				for (int j = 0; j <= num2; j++)
+				Display_Buffer_List[i].TB_DataLength.Text = Data_Buffer[i].Split('\t')[1];
+				Display_Buffer_List[i].TB_TimeStamp.Text = Data_Buffer[i].Split('\t')[10];
+				int lastByte = Convert.ToInt16(Display_Buffer_List[i].TB_DataLength.Text) - 1;
+				for (int j = 0; j <= lastByte; j++)
 				{
-					((Control)Display_Buffer_List[i].TB_Data[j]).Text = Data_Buffer[i].Split('\t')[j + 2];
+					Display_Buffer_List[i].TB_Data[j].Text = Data_Buffer[i].Split('\t')[j + 2];
 				}
-				string text = "";
+				string info = "";
 				if (dataLayer != null)
 				{
-					byte[] data = new byte[8]
+					string[,] signals = dataLayer.Generate_Info(Display_Buffer_List[i].id, Display_Buffer_List[i].current_datas, Display_Buffer_List[i].previous_datas);
+					if (signals != null)
 					{
-						Convert.ToByte(Data_Buffer[i].Split('\t')[2], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[3], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[4], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[5], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[6], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[7], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[8], 16),
-						Convert.ToByte(Data_Buffer[i].Split('\t')[9], 16)
-					};
-					string[,] array = dataLayer.Generate_Info(Display_Buffer_List[i].id, Display_Buffer_List[i].current_datas, Display_Buffer_List[i].previous_datas);
-					if (array != null)
-					{
-						int num3 = (int)Math.Round((double)array.Length / 7.0 - 1.0);
-						for (int j = 0; j <= num3; j++)
+						int lastSignal = (int)Math.Round((double)signals.Length / 7.0 - 1.0);
+						for (int j = 0; j <= lastSignal; j++)
 						{
-							if (array[j, 0].Length > 50)
+							if (signals[j, 0].Length > 50)
 							{
-								array[j, 0] = array[j, 0].Substring(0, 46);
+								signals[j, 0] = signals[j, 0].Substring(0, 46);
 							}
 							try
 							{
-								string text2 = "(" + array[j, 1] + "," + array[j, 2] + ")D=" + array[j, 3] + "h" + dummySpace;
-								text2 = Strings.Left(text2, 22);
-								string text3 = text;
-								string text4 = text2;
-								string text5 = text4 + array[j, 6] + array[j, 0] + dummySpace.Substring(0, 40 - array[j, 0].Length);
-								string text6 = text5 + Strings.Space(1) + array[j, 4] + array[j, 5] + "\r\n";
-								text = text3 + text6;
+								string position = "(" + signals[j, 1] + "," + signals[j, 2] + ")D=" + signals[j, 3] + "h" + dummySpace;
+								position = Strings.Left(position, 22);
+								info = info + position + signals[j, 6] + signals[j, 0] + dummySpace.Substring(0, 40 - signals[j, 0].Length) + Strings.Space(1) + signals[j, 4] + signals[j, 5] + "\r\n";
 							}
 							catch (Exception ex)
 							{
 								ProjectData.SetProjectError(ex);
-								text = text + "Err\r\n";
+								info = info + "Err\r\n";
 								ProjectData.ClearProjectError();
 							}
 						}
 					}
 					else
 					{
-						text = "<Parameter Database not loaded>";
+						info = "<Parameter Database not loaded>";
 					}
 				}
 				else
 				{
-					text = "<Parameter Database not loaded>";
+					info = "<Parameter Database not loaded>";
 				}
-				Display_Buffer_List[i].Text_Box.Text = text;
+				Display_Buffer_List[i].Text_Box.Text = info;
 				Display_Buffer_List[i].LB_DataLength.Select();
 			}
 			catch (Exception ex)
@@ -1530,10 +1498,6 @@ public class Form1 : Form
 		while (onOff)
 		{
 			Application.DoEvents();
-			Kvaser_Functions.Kvaser_CAN_Msg kvaser_CAN_Msg = default(Kvaser_Functions.Kvaser_CAN_Msg);
-			kvaser_CAN_Msg.timestamp = 0L;
-			kvaser_CAN_Msg.id = 0;
-			kvaser_CAN_Msg.dlc = 0;
 			Kvaser_Functions.Kvaser_CAN_Msg incoming_Message = Kvaser_Functions.CAN_Read();
 			Application.DoEvents();
 			if (incoming_Message.flag == 32)
@@ -1555,21 +1519,21 @@ public class Form1 : Form
 
 	private void BUS_LOAD_TIMER_Tick(object sender, EventArgs e)
 	{
-		double num = (double)busload / (double)baudrate_K / 4.0;
-		if (num > busload_MAX)
+		double load = (double)busload / (double)baudrate_K / 4.0;
+		if (load > busload_MAX)
 		{
-			busload_MAX = num;
+			busload_MAX = load;
 		}
-		lb_Busload.Text = "Bus Load (Peak):" + Math.Round(busload_MAX * 100.0, 2).ToString() + "%, (Current):" + Math.Round(num * 100.0, 2).ToString() + "%";
-		if (num >= 1.0)
+		lb_Busload.Text = "Bus Load (Peak):" + Math.Round(busload_MAX * 100.0, 2).ToString() + "%, (Current):" + Math.Round(load * 100.0, 2).ToString() + "%";
+		if (load >= 1.0)
 		{
 			Busload_Progressbar.Value = Busload_Progressbar.Maximum;
 		}
 		else
 		{
-			Busload_Progressbar.Value = (int)Math.Round(num * 100.0);
+			Busload_Progressbar.Value = (int)Math.Round(load * 100.0);
 		}
-		((Control)Busload_Progressbar).Update();
+		Busload_Progressbar.Update();
 		busload = 0;
 	}
 
@@ -1617,62 +1581,60 @@ public class Form1 : Form
 
 	private string GetDateLineStr()
 	{
-		string left = "";
-		string left2 = "";
-		string text2 = Conversions.ToString(DateTime.Today) + Strings.Space(6);
-		if (Operators.CompareString(Strings.Mid(text2, 1, 1), "0", false) == 0)
+		string day = "";
+		string month = "";
+		string date = Conversions.ToString(DateTime.Today) + Strings.Space(6);
+		if (Operators.CompareString(Strings.Mid(date, 1, 1), "0", false) == 0)
 		{
-			left = Strings.Space(1) + Strings.Trim(Strings.Mid(text2, 2, 1));
+			day = Strings.Space(1) + Strings.Trim(Strings.Mid(date, 2, 1));
 		}
 		else
 		{
-			left = Strings.Space(1) + Strings.Mid(text2, 1, 2);
+			day = Strings.Space(1) + Strings.Mid(date, 1, 2);
 		}
-		left2 = Strings.Space(1) + Strings.Trim(GetMonthText(Strings.Mid(text2, 4, 2)));
-		string left3 = Strings.Space(1) + Strings.Trim(Strings.Mid(text2, 7, 4));
+		month = Strings.Space(1) + Strings.Trim(GetMonthText(Strings.Mid(date, 4, 2)));
+		string year = Strings.Space(1) + Strings.Trim(Strings.Mid(date, 7, 4));
 		DayOfWeek dayOfWeek = DateTime.Today.DayOfWeek;
-		string text3 = Strings.Trim(Strings.LCase(Conversions.ToString(DateAndTime.TimeOfDay)));
-		if (Operators.CompareString(Strings.Mid(text3, 2, 1), ":", false) == 0)
+		string time = Strings.Trim(Strings.LCase(Conversions.ToString(DateAndTime.TimeOfDay)));
+		if (Operators.CompareString(Strings.Mid(time, 2, 1), ":", false) == 0)
 		{
-			text3 = "0" + text3;
+			time = "0" + time;
 		}
-		text2 = "date" + GetDayOfWeekText(dayOfWeek) + left2 + left + "  " + text3 + left3;
-		return text2;
+		return "date" + GetDayOfWeekText(dayOfWeek) + month + day + "  " + time + year;
 	}
 
 	private string GetHexStrLead0(int V, int L)
 	{
-		string text = "000000000" + Strings.Trim(Conversion.Hex(V));
-		return Strings.Space(1) + Strings.Right(text, L);
+		string hex = "000000000" + Strings.Trim(Conversion.Hex(V));
+		return Strings.Space(1) + Strings.Right(hex, L);
 	}
 
 	private string GetDayOfWeekText(DayOfWeek DOW)
 	{
 		string result = "";
-		DayOfWeek dayOfWeek = DOW;
-		if (dayOfWeek != DayOfWeek.Sunday)
+		if (DOW != DayOfWeek.Sunday)
 		{
-			if (dayOfWeek == DayOfWeek.Monday)
+			if (DOW == DayOfWeek.Monday)
 			{
 				result = " Mon";
 			}
-			else if (dayOfWeek == DayOfWeek.Tuesday)
+			else if (DOW == DayOfWeek.Tuesday)
 			{
 				result = " Tue";
 			}
-			else if (dayOfWeek == DayOfWeek.Wednesday)
+			else if (DOW == DayOfWeek.Wednesday)
 			{
 				result = " Wed";
 			}
-			else if (dayOfWeek == DayOfWeek.Thursday)
+			else if (DOW == DayOfWeek.Thursday)
 			{
 				result = " Thu";
 			}
-			else if (dayOfWeek == DayOfWeek.Friday)
+			else if (DOW == DayOfWeek.Friday)
 			{
 				result = " Fri";
 			}
-			else if (dayOfWeek == DayOfWeek.Saturday)
+			else if (DOW == DayOfWeek.Saturday)
 			{
 				result = " Sat";
 			}
@@ -1696,52 +1658,51 @@ public class Form1 : Form
 			M = Strings.Mid(M, 2, Strings.Len(M) - 1);
 		}
 		string result = "";
-		string text = M;
-		if (Operators.CompareString(text, "1", false) == 0)
+		if (Operators.CompareString(M, "1", false) == 0)
 		{
 			result = " Jan";
 		}
-		else if (Operators.CompareString(text, "2", false) == 0)
+		else if (Operators.CompareString(M, "2", false) == 0)
 		{
 			result = " Feb";
 		}
-		else if (Operators.CompareString(text, "3", false) == 0)
+		else if (Operators.CompareString(M, "3", false) == 0)
 		{
 			result = " Mar";
 		}
-		else if (Operators.CompareString(text, "4", false) == 0)
+		else if (Operators.CompareString(M, "4", false) == 0)
 		{
 			result = " Apr";
 		}
-		else if (Operators.CompareString(text, "5", false) == 0)
+		else if (Operators.CompareString(M, "5", false) == 0)
 		{
 			result = " May";
 		}
-		else if (Operators.CompareString(text, "6", false) == 0)
+		else if (Operators.CompareString(M, "6", false) == 0)
 		{
 			result = " Jun";
 		}
-		else if (Operators.CompareString(text, "7", false) == 0)
+		else if (Operators.CompareString(M, "7", false) == 0)
 		{
 			result = " Jul";
 		}
-		else if (Operators.CompareString(text, "8", false) == 0)
+		else if (Operators.CompareString(M, "8", false) == 0)
 		{
 			result = " Aug";
 		}
-		else if (Operators.CompareString(text, "9", false) == 0)
+		else if (Operators.CompareString(M, "9", false) == 0)
 		{
 			result = " Sep";
 		}
-		else if (Operators.CompareString(text, "10", false) == 0)
+		else if (Operators.CompareString(M, "10", false) == 0)
 		{
 			result = " Oct";
 		}
-		else if (Operators.CompareString(text, "11", false) == 0)
+		else if (Operators.CompareString(M, "11", false) == 0)
 		{
 			result = " Nov";
 		}
-		else if (Operators.CompareString(text, "12", false) == 0)
+		else if (Operators.CompareString(M, "12", false) == 0)
 		{
 			result = " Dec";
 		}
@@ -1754,7 +1715,7 @@ public class Form1 : Form
 
 	private void Button1_Click(object sender, EventArgs e)
 	{
-		((Control)lblErrorFrameCnt).Text = "0";
+		lblErrorFrameCnt.Text = "0";
 	}
 }
 }
