@@ -301,7 +301,7 @@ public class Form1 : Form
 		this.Btn_Online.Click += (s, ev) => Btn_OnOff_Click(s, ev as MouseEventArgs);
 		this.Btn_Online.Enter += Btn_OnOff_MouseOver;
 		this.Button1.Click += Button1_Click;
-		this.Update_CAN_Message_Frequency.Tick += Timer1_Tick;
+		this.Update_CAN_Message_Frequency.Tick += Update_CAN_Message_Frequency_Tick;
 		this.Update_Display_Buffer_Timer.Tick += Update_Display_Buffer_Timer_Tick;
 		this.DEMO_TIMER.Tick += DEMO_TIMER_Tick;
 		this.Read_CAN_Message_Timer.Tick += Read_Timer_Tick;
@@ -1132,7 +1132,7 @@ public class Form1 : Form
 		}
 	}
 
-	private void Timer1_Tick(object sender, EventArgs e)
+	private void Update_CAN_Message_Frequency_Tick(object sender, EventArgs e)
 	{
 		if (Display_Buffer_List.Length < 1)
 		{
