@@ -975,7 +975,7 @@ public class Form1 : Form
 
 	private void ReceiveErrorFrame(Kvaser_Functions.Kvaser_CAN_Msg Incoming_Message)
 	{
-		bool flag = true;
+		bool logToFile = true;
 		string frameType = "ErrorFrame";
 		int errorFrameCount = Convert.ToInt32(lblErrorFrameCnt.Text);
 		errorFrameCount++;
@@ -995,7 +995,7 @@ public class Form1 : Form
 		line += "\t";
 		line = line + "\t" + Incoming_Message.timestamp.ToString();
 		line += "\r\n";
-		if (Datalog_Filename.Equals("") || !flag)
+		if (Datalog_Filename.Equals("") || !logToFile)
 		{
 			return;
 		}
